@@ -45,16 +45,16 @@ public abstract class Mod
 
     public Mod(ModContentPack content) { }
 
-    private string File => Path.Combine(ConfigFolder, GetType().Name + ".xml");
+    private string SettingsFile => Path.Combine(ConfigFolder, GetType().Name + ".xml");
 
     public T GetSettings<T>() where T : ModSettings, new()
     {
         if (settings == null)
         {
             settings = new T();
-            if (System.IO.File.Exists(File))
+            if (File.Exists(SettingsFile))
             {
-                Scribe_Values.node = XElement.Load(File);
+                Scribe_Values.node = XElement.Load(SettingsFile);
                 settings.ExposeData();
             }
         }
@@ -68,7 +68,7 @@ public abstract class Mod
         Scribe_Values.saving = true;
         settings.ExposeData();
         Scribe_Values.saving = false;
-        Scribe_Values.node.Save(File);
+        Scribe_Values.node.Save(SettingsFile);
     }
 
     public virtual void DoSettingsWindowContents(UnityEngine.Rect inRect) { }
@@ -83,9 +83,9 @@ public static class Scribe_Values
 
     public static void Look<T>(ref T value, string label, T defaultValue, bool forceSave)
     {
-        XElement e = node.Element(label);
         if (!saving)
         {
+            XElement e = node.Element(label);
             value = e == null ? defaultValue : (T)Convert.ChangeType(e.Value, typeof(T), CultureInfo.InvariantCulture);
         }
         else if (forceSave || !Equals(value, defaultValue))
