@@ -14,16 +14,16 @@ namespace NoPassionSkillLimitAssemblies
         /// </summary>
         private static bool Prefix(SkillRecord __instance, ref float xp, bool direct)
         {
-            int SkillLevelField;
+            int skillLevel;
 
             // When set, inborn bonuses raise the level that is checked against the cap.
             if (SkillCap_Settings.GeneInSkillLimit)
             {
-                SkillLevelField = __instance.GetLevel(true);
+                skillLevel = __instance.GetLevel(true);
             }
             else
             {
-                SkillLevelField = __instance.levelInt;
+                skillLevel = __instance.levelInt;
             }
 
             if (__instance.passion == Passion.None)
@@ -37,7 +37,7 @@ namespace NoPassionSkillLimitAssemblies
                 {
                     // The cap is exclusive: with cap 5, level 4 still learns and level 5 stops.
                     // Cap 0 blocks all learning.
-                    return SkillLevelField < SkillCap_Settings.NoPassion;
+                    return skillLevel < SkillCap_Settings.NoPassion;
                 }
                 
             }
@@ -49,7 +49,7 @@ namespace NoPassionSkillLimitAssemblies
                 }
                 else
                 {
-                    return SkillLevelField < SkillCap_Settings.PassionMinor;
+                    return skillLevel < SkillCap_Settings.PassionMinor;
                 }
                 
             }
@@ -62,7 +62,7 @@ namespace NoPassionSkillLimitAssemblies
                 else
                 {
                     // A passion other than None, Minor or Major is never capped.
-                    return __instance.passion != Passion.Major || SkillLevelField < SkillCap_Settings.PassionMajor;
+                    return __instance.passion != Passion.Major || skillLevel < SkillCap_Settings.PassionMajor;
                 }
                 
             }
