@@ -30,19 +30,19 @@ namespace NoPassionSkillLimitAssemblies
             listing_Standard.Label("NPSL_No_Passion_Text".Translate() + NoPassion.ToString(), -1f, "NPSL_No_Passion_Tooltip".Translate());
             // The slider float is cut down to a whole level from 0 to 21, so caps compare cleanly
             // with integer levels.
-            SkillCap_Settings.NoPassion = (float)((int)listing_Standard.Slider(NoPassion, 0f, 21f));
+            SkillCap_Settings.NoPassion = (int)listing_Standard.Slider(NoPassion, 0f, 21f);
             listing_Standard.Gap(20f);
 
             listing_Standard.GapLine(1f);
             listing_Standard.Gap(20f);
             listing_Standard.Label("NPSL_Passion_Minor_Text".Translate() + PassionMinor.ToString(), -1f, "NPSL_Passion_Minor_Tooltip".Translate());
-            SkillCap_Settings.PassionMinor = (float)((int)listing_Standard.Slider(PassionMinor, 0f, 21f));
+            SkillCap_Settings.PassionMinor = (int)listing_Standard.Slider(PassionMinor, 0f, 21f);
             listing_Standard.Gap(20f);
 
             listing_Standard.GapLine(1f);
             listing_Standard.Gap(20f);
             listing_Standard.Label("NPSL_Passion_Major_Text".Translate() + PassionMajor.ToString(), -1f, "NPSL_Passion_Major_Tooltip".Translate());
-            SkillCap_Settings.PassionMajor = (float)((int)listing_Standard.Slider(PassionMajor, 0f, 21f));
+            SkillCap_Settings.PassionMajor = (int)listing_Standard.Slider(PassionMajor, 0f, 21f);
             listing_Standard.Gap(20f);
 
             listing_Standard.GapLine(1f);
