@@ -50,8 +50,7 @@ namespace NoPassionSkillLimitAssemblies
 
             // Reset gives the same defaults as ExposeData: a cap of 5 without passion, other
             // passions uncapped, inborn bonuses left out.
-            bool buttonToReset = listing_Standard.ButtonText("NPSL_ResetButton".Translate(), null, 1f);
-            if (buttonToReset)
+            if (listing_Standard.ButtonText("NPSL_ResetButton".Translate(), null, 1f))
             {
                 SkillCap_Settings.GeneInSkillLimit = false;
                 SkillCap_Settings.NoPassion = 5;
